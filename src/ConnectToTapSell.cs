@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ConnectToTapSell : MonoBehaviour
+{
+    private string appKey = "YOUR_TAPSELL_APP_KEY";
+}

@@ -1,0 +1,20 @@
+using UnityEngine.SceneManagement;
+using UnityEngine;
+
+/// <summary>
+/// Empty script with no behaviour.
+/// </summary>
+public class NewBehaviourScript : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

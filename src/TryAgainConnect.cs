@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TryAgainConnect : MonoBehaviour
+{
+    private string appKey = "YOUR_TAPSELL_APP_KEY";
+}
