@@ -1,0 +1,8 @@
+// Stand-in for the game engine, which these machines lack: only the members that the game calls.
+namespace UnityEngine
+{
+    public static class AudioListener
+    {
+        public static bool pause;
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the game engine, which these machines lack: only the members that the game calls.
+namespace UnityEngine
+{
+    public class SpriteRenderer : Renderer
+    {
+        public bool flipX;
+        public Vector2 size = new Vector2(1, 1);
+
+        public override Bounds bounds
+        {
+            get { return Bounds.OfRectangle(transform, size, new Vector2(0, 0)); }
+        }
+    }
+}
