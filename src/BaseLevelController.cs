@@ -28,8 +28,9 @@ public class BaseLevelController : MonoBehaviour
             GetComponent<SpriteRenderer>().flipX = true;
         }
 
-        // A level with no lock key is saved as locked (1); only WinGameOver writing 0 unlocks it.
-        int v = 1;
+        // A level with no lock key takes the scene's isLock and saves it; WinGameOver writing 0
+        // unlocks it.
+        int v = isLock ? 1 : 0;
         if (!PlayerPrefs.HasKey("LEVEL_LOCK" + PlayerStats.DificultyStr + level.ToString()))
         {
             PlayerPrefs.SetInt("LEVEL_LOCK" + PlayerStats.DificultyStr + level.ToString(), v);

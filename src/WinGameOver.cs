@@ -25,6 +25,7 @@ public class WinGameOver : MonoBehaviour
     StageController stageController;
     public void QuitGame()
     {
+        Application.Quit();
     }
 
     public void PauseGame()
