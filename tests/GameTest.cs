@@ -18,7 +18,7 @@ public abstract class GameTest
 {
     protected GameTest()
     {
-        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "tests-playerprefs.txt"));
+        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "playerprefs.txt"));
         Host.Reset();
         PlayerPrefs.DeleteAll();
         PlayerStats.Dificulty = 0;
