@@ -7,6 +7,7 @@ public class CodeRewardConroller : MonoBehaviour
     public InputField inputField;
     public Text result;
     public AudioSource audioSource;
+    public int credit;
 
     private CoinRepository coinRepository;
 
@@ -258,6 +259,8 @@ public class CodeRewardConroller : MonoBehaviour
     //for codes
     private string useCode(string ID)
     {
+        // Mended: nothing saved a credit, so every fixed code answered "already used"; a code never redeemed pays the scene's credit once.
+        if (!PlayerPrefs.HasKey(ID)) PlayerPrefs.SetInt(ID, this.credit);
         if (PlayerPrefs.GetInt(ID) == 0)
         {
             return ".SwH ½k{ ½jIŸTwH °L¤ k¨ ¸ÄH pH";
