@@ -259,8 +259,11 @@ public class CodeRewardConroller : MonoBehaviour
     //for codes
     private string useCode(string ID)
     {
-        // Mended: nothing saved a credit, so every fixed code answered "already used"; a code never redeemed pays the scene's credit once.
-        if (!PlayerPrefs.HasKey(ID)) PlayerPrefs.SetInt(ID, this.credit);
+        // A code never redeemed pays the scene's credit once; then it is saved as 0.
+        if (!PlayerPrefs.HasKey(ID))
+        {
+            PlayerPrefs.SetInt(ID, credit);
+        }
         if (PlayerPrefs.GetInt(ID) == 0)
         {
             return ".SwH ½k{ ½jIŸTwH °L¤ k¨ ¸ÄH pH";
