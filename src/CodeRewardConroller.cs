@@ -262,7 +262,7 @@ public class CodeRewardConroller : MonoBehaviour
         // A code never redeemed pays the scene's credit once; then it is saved as 0.
         if (!PlayerPrefs.HasKey(ID))
         {
-            PlayerPrefs.SetInt(ID, credit);
+            PlayerPrefs.SetInt(ID, this.credit);
         }
         if (PlayerPrefs.GetInt(ID) == 0)
         {
