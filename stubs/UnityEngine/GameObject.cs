@@ -38,7 +38,6 @@ namespace UnityEngine
         public bool active
         {
             get { return activeField; }
-            set { SetActive(value); }
         }
 
         public bool activeInHierarchy
