@@ -51,6 +51,8 @@ public class MinistryController : MonoBehaviour
     }
     public void AddCoin(int coin)
     {
-
+        goldCoin += coin;
+        PlayerPrefs.SetInt("GOLD_COIN", goldCoin);
+        txtCoin.text = goldCoin.ToString();
     }
 }

@@ -13,6 +13,7 @@ public class UIPnlPauseGame : MonoBehaviour
 
     public void MainMenu()
     {
+        Time.timeScale = 1;
         SceneManager.LoadScene("MainMenu");
     }
     public void Replygame()

@@ -130,5 +130,8 @@ public class PanelTests : GameTest
         Click("Pause");
         Go("MainMenuFromPause");
         Assert.Equal("MainMenu", Scene());
+        Go("Normal");
+        Run(0.6f);
+        Assert.True(Find<BaseLevelController>("Level1").touchAnim.activeSelf);
     }
 }

@@ -62,6 +62,9 @@ public class ShopTests : GameTest
         Click("UpTANK1");
         Assert.Equal("59|642|11 , 22 , 33|2", Row("TANK1"));
         Assert.Equal(2, PlayerPrefs.GetInt("TANK1POWER"));
+        Find<MinistryController>().AddCoin(41);
+        Assert.Equal("100", Find<Text>("Coins").text);
+        Assert.Equal(100, PlayerPrefs.GetInt("GOLD_COIN"));
         Click("Back");
         Host.Frame();
         Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);

@@ -106,6 +106,11 @@ public class StageObjectTests : GameTest
         Run(0.1f);
         // 70 missing, capped by the budget of 15.
         Assert.Equal("15", Find<Text>("Cost").text);
+        // The OK of a closed panel can't be pressed.
+        Release(0, 0);
+        Tap(4, 2);
+        Assert.Equal(15, Find<StageController>().GetBuddget());
+        Assert.Equal(70, bunker.health);
 
         bunker.Attack(100);
         Run(0.1f);

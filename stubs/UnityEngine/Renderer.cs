@@ -2,7 +2,8 @@
 namespace UnityEngine
 {
     /// <summary>
-    /// Nothing is drawn: a renderer keeps its state and the bounds of a unit square on its transform.
+    /// Nothing is drawn: a renderer keeps its state and the bounds of a unit square on its transform,
+    /// empty while its object is inactive in the hierarchy.
     /// </summary>
     public class Renderer : Component
     {
@@ -11,9 +12,14 @@ namespace UnityEngine
         public int sortingLayerID;
         public int sortingOrder;
 
-        public virtual Bounds bounds
+        public Bounds bounds
         {
-            get { return Bounds.OfRectangle(transform, new Vector2(1, 1), new Vector2(0, 0)); }
+            get { return gameObject.activeInHierarchy ? Bounds.OfRectangle(transform, Size, new Vector2(0, 0)) : new Bounds(Vector3.zero, Vector3.zero); }
+        }
+
+        internal virtual Vector2 Size
+        {
+            get { return new Vector2(1, 1); }
         }
     }
 }

@@ -6,9 +6,9 @@ namespace UnityEngine
         public bool flipX;
         public Vector2 size = new Vector2(1, 1);
 
-        public override Bounds bounds
+        internal override Vector2 Size
         {
-            get { return Bounds.OfRectangle(transform, size, new Vector2(0, 0)); }
+            get { return size; }
         }
     }
 }
