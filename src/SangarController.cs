@@ -78,8 +78,8 @@ public class SangarController : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
         // The shown cost is refreshed only while the repair panel is open and the missing amount
-        // has changed.
-        if (currentSubHelath != (fullHelath - health) && repairSangar.active)
+        // has changed, or the shown cost is more than the budget.
+        if ((currentSubHelath != (fullHelath - health) || currentSubHelath > stageController.GetBuddget()) && repairSangar.active)
         {
             // Caps the cost at the budget, so a partial repair uses up at most what the player
             // has.

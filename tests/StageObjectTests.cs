@@ -11,16 +11,7 @@ public class StageObjectTests : GameTest
         Scenes.Stage("1", "2").budget = 50;
         Scenes.Hud();
         Scenes.WinPanel();
-        SangarController b = Scenes.Make("Bunker", 2, 2).AddComponent<SangarController>();
-        b.gameObject.AddComponent<SpriteRenderer>();
-        b.health = 100;
-        b.fullHealthBar = Scenes.Make("Bar", 0, 1, b.transform);
-        b.fullHealthBar.AddComponent<HealthBarController>();
-        b.txtPercent = Scenes.Label("Percent", b.transform);
-        b.repairSangar = Scenes.Make("Repair");
-        b.okRender = Scenes.Make("OK", 4, 2, b.repairSangar.transform).AddComponent<SpriteRenderer>();
-        b.textNumber = Number("Cost");
-        b.destroyExplosionPrefab = Host.Prefab("Boom");
+        Bunker("", 2, 2);
 
         Transform circle = Scenes.Make("Circle", 0, 0, Scenes.Vehicle<TankController>(VehicleType.TANK2, -3, -3, 1, 1, 1).transform).transform;
         circle.gameObject.AddComponent<CoverCircleController>();
@@ -58,6 +49,21 @@ public class StageObjectTests : GameTest
         a.enableThisObjAfterPlay.SetActive(false);
     }
 
+    // A bunker of 100 health with its repair panel, whose OK is 2 to its right; its names end with the suffix.
+    static void Bunker(string suffix, float x, float y)
+    {
+        SangarController b = Scenes.Make("Bunker" + suffix, x, y).AddComponent<SangarController>();
+        b.gameObject.AddComponent<SpriteRenderer>();
+        b.health = 100;
+        b.fullHealthBar = Scenes.Make("Bar", 0, 1, b.transform);
+        b.fullHealthBar.AddComponent<HealthBarController>();
+        b.txtPercent = Scenes.Label("Percent" + suffix, b.transform);
+        b.repairSangar = Scenes.Make("Repair" + suffix);
+        b.okRender = Scenes.Make("OK", x + 2, y, b.repairSangar.transform).AddComponent<SpriteRenderer>();
+        b.textNumber = Number("Cost" + suffix);
+        b.destroyExplosionPrefab = Host.Prefab("Boom");
+    }
+
     static GameObject Number(string name)
     {
         DisplyNumberController number = Scenes.Make(name).AddComponent<DisplyNumberController>();
@@ -88,7 +94,7 @@ public class StageObjectTests : GameTest
     public void TheBunkerLosesHealthShowsItsRepairCostHealsOnOkAndExplodesAt0()
     {
         PlayerPrefs.SetInt("SANGARHELATH", 3);
-        Play("Objects", Build);
+        Play("Bunkers", () => { Build(); Bunker("2", -1, 4); });
         SangarController bunker = Find<SangarController>();
         bunker.Attack(35);
         Run(0.1f);
@@ -112,7 +118,20 @@ public class StageObjectTests : GameTest
         Assert.Equal(15, Find<StageController>().GetBuddget());
         Assert.Equal(70, bunker.health);
 
-        bunker.Attack(100);
+        // A cost shown in full is capped again when the other bunker's repair spends the budget.
+        Tap(-3, -4);
+        Assert.Equal(165, Find<StageController>().GetBuddget());
+        Find<SangarController>("Bunker2").Attack(100);
+        Tap(2, 2);
+        Assert.Equal("70", Find<Text>("Cost").text);
+        Tap(-1, 4);
+        Tap(1, 4);
+        Assert.Equal(65, Find<StageController>().GetBuddget());
+        Tap(4, 2);
+        Assert.Equal(0, Find<StageController>().GetBuddget());
+        Assert.Equal(135, bunker.health);
+
+        bunker.Attack(135);
         Run(0.1f);
         Assert.False(Shown("Bunker"));
         Assert.Equal(new Vector3(2, 2, 0), Find<Transform>("Boom(Clone)").position);
