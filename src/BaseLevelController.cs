@@ -18,9 +18,9 @@ public class BaseLevelController : MonoBehaviour
     private void Start()
     {
         bool win = false;
-        if (PlayerPrefs.HasKey("WIN" + PlayerStats.DificultyStr + level))
+        if (PlayerPrefs.HasKey("WIN" + PlayerStats.DifficultyStr + level))
         {
-            win = PlayerPrefs.GetInt("WIN" + PlayerStats.DificultyStr + level) == 1;
+            win = PlayerPrefs.GetInt("WIN" + PlayerStats.DifficultyStr + level) == 1;
         }
         if (win)
         {
@@ -31,13 +31,13 @@ public class BaseLevelController : MonoBehaviour
         // A level with no lock key takes the scene's isLock and saves it; WinGameOver writing 0
         // unlocks it.
         int v = isLock ? 1 : 0;
-        if (!PlayerPrefs.HasKey("LEVEL_LOCK" + PlayerStats.DificultyStr + level.ToString()))
+        if (!PlayerPrefs.HasKey("LEVEL_LOCK" + PlayerStats.DifficultyStr + level.ToString()))
         {
-            PlayerPrefs.SetInt("LEVEL_LOCK" + PlayerStats.DificultyStr + level.ToString(), v);
+            PlayerPrefs.SetInt("LEVEL_LOCK" + PlayerStats.DifficultyStr + level.ToString(), v);
         }
         else
         {
-            v = PlayerPrefs.GetInt("LEVEL_LOCK" + PlayerStats.DificultyStr + level.ToString());
+            v = PlayerPrefs.GetInt("LEVEL_LOCK" + PlayerStats.DifficultyStr + level.ToString());
         }
 
         isLock = v == 1;

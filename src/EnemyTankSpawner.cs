@@ -108,7 +108,7 @@ public class EnemyTankSpawner : MonoBehaviour {
 
             // Only real spawns are counted, so 'n' and unknown letters never change the stage's
             // tally.
-            stageController.SpwanedOneEnemy();
+            stageController.SpawnedOneEnemy();
         }
 
         i_current += 2;

@@ -154,7 +154,7 @@ public class EnhanceFeatures : MonoBehaviour
                 case FEATURES.POWER:
                     {
                         txtFeatureValue.text =
-                            GetRoundValue(vehicle1.GetComponent<TankController>().GetExtarPower());
+                            GetRoundValue(vehicle1.GetComponent<TankController>().GetExtraPower());
                         break;
                     }
                 case FEATURES.RANGE:
@@ -198,9 +198,9 @@ public class EnhanceFeatures : MonoBehaviour
                             case VehicleType.LEASER1:
                                 {
                                     txtFeatureValue.text =
-                                        GetRoundValue(vehicle1.GetComponent<LeaserController>().GetExtarPower()) + " , " +
-                                        GetRoundValue(vehicle2.GetComponent<LeaserController>().GetExtarPower()) + " , " +
-                                        GetRoundValue(vehicle3.GetComponent<LeaserController>().GetExtarPower());
+                                        GetRoundValue(vehicle1.GetComponent<LeaserController>().GetExtraPower()) + " , " +
+                                        GetRoundValue(vehicle2.GetComponent<LeaserController>().GetExtraPower()) + " , " +
+                                        GetRoundValue(vehicle3.GetComponent<LeaserController>().GetExtraPower());
                                     break;
                                 }
                             case VehicleType.BAVAR1:
@@ -208,25 +208,25 @@ public class EnhanceFeatures : MonoBehaviour
                                     // The second and third values carry a ✕2 and ✕3 suffix to mark
                                     // a multiplier on the shown power.
                                     txtFeatureValue.text =
-                                        GetRoundValue(vehicle1.GetComponent<TankController>().GetExtarPower()) + " , " +
-                                        GetRoundValue(vehicle2.GetComponent<TankController>().GetExtarPower()) + "(✕2) , " +
-                                        GetRoundValue(vehicle3.GetComponent<TankController>().GetExtarPower()) + "(✕3)";
+                                        GetRoundValue(vehicle1.GetComponent<TankController>().GetExtraPower()) + " , " +
+                                        GetRoundValue(vehicle2.GetComponent<TankController>().GetExtraPower()) + "(✕2) , " +
+                                        GetRoundValue(vehicle3.GetComponent<TankController>().GetExtraPower()) + "(✕3)";
                                     break;
                                 }
                             case VehicleType.TIRBAR1:
                                 {
                                     txtFeatureValue.text =
-                                        GetRoundValue(vehicle1.GetComponent<TankController>().GetExtarPower()) + " , " +
-                                        GetRoundValue(vehicle2.GetComponent<TankController>().GetExtarPower()) + "(✕2) , " +
-                                        GetRoundValue(vehicle3.GetComponent<TankController>().GetExtarPower()) + "(✕3)";
+                                        GetRoundValue(vehicle1.GetComponent<TankController>().GetExtraPower()) + " , " +
+                                        GetRoundValue(vehicle2.GetComponent<TankController>().GetExtraPower()) + "(✕2) , " +
+                                        GetRoundValue(vehicle3.GetComponent<TankController>().GetExtraPower()) + "(✕3)";
                                     break;
                                 }
                             default:
                                 {
                                     txtFeatureValue.text =
-                                        GetRoundValue(vehicle1.GetComponent<TankController>().GetExtarPower()) + " , " +
-                                        GetRoundValue(vehicle2.GetComponent<TankController>().GetExtarPower()) + " , " +
-                                        GetRoundValue(vehicle3.GetComponent<TankController>().GetExtarPower());
+                                        GetRoundValue(vehicle1.GetComponent<TankController>().GetExtraPower()) + " , " +
+                                        GetRoundValue(vehicle2.GetComponent<TankController>().GetExtraPower()) + " , " +
+                                        GetRoundValue(vehicle3.GetComponent<TankController>().GetExtraPower());
                                     break;
                                 }
                         }

@@ -12,7 +12,7 @@ public class MagneticTankController : MonoBehaviour {
     public AudioClip constructionSound;
     public AudioClip audioClip;
     private Vector3 bulletDirection;
-    private Vector3 bulletRotaion;
+    private Vector3 bulletRotation;
     private Vector3 vector;
     private float lastShot;
     [SerializeField] private AudioSource audioSource;

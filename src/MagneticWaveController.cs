@@ -34,10 +34,10 @@ public class MagneticWaveController : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        StartCoroutine(DestryThis());
+        StartCoroutine(DestroyThis());
     }
 
-    IEnumerator DestryThis ()
+    IEnumerator DestroyThis ()
     {
         yield return new WaitForSeconds(anim.GetCurrentAnimatorStateInfo(0).length);
         Destroy(gameObject);

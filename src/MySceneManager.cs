@@ -15,8 +15,8 @@ public class MySceneManager : MonoBehaviour
     public void GoToMap()
     {
         // Normal mode uses an empty suffix, so its keys are the plain "WIN"+level and similar.
-        PlayerStats.Dificulty = 0;
-        PlayerStats.DificultyStr = "";
+        PlayerStats.Difficulty = 0;
+        PlayerStats.DifficultyStr = "";
         SceneManager.LoadScene("Map");
     }
 
@@ -26,8 +26,8 @@ public class MySceneManager : MonoBehaviour
         // Hard mode and the Saudi map open only when "HARD_ACTICE" is 1; a missing key reads as 0.
         if (hard_active == 1)
         {
-            PlayerStats.Dificulty = 1;
-            PlayerStats.DificultyStr = "_HARD";
+            PlayerStats.Difficulty = 1;
+            PlayerStats.DifficultyStr = "_HARD";
             SceneManager.LoadScene("Map");
         }
     }
@@ -36,8 +36,8 @@ public class MySceneManager : MonoBehaviour
     {
         if (hard_active == 1)
         {
-            PlayerStats.Dificulty = 0;
-            PlayerStats.DificultyStr = "_SAUDI";
+            PlayerStats.Difficulty = 0;
+            PlayerStats.DifficultyStr = "_SAUDI";
             SceneManager.LoadScene("MapSaudi");
         }
     }

@@ -14,10 +14,10 @@ public class SangarController : MonoBehaviour {
     public GameObject repairSangar;
     public GameObject textNumber;
     public Renderer okRender;
-    private float fullHelath;
+    private float fullHealth;
     private DisplyNumberController displyNumber;
     private StageController stageController;
-    private float currentSubHelath;
+    private float currentSubHealth;
 
     public void Attack(float power){
         health -= power;
@@ -34,9 +34,9 @@ public class SangarController : MonoBehaviour {
     }
     void updateHealthBar()
     {
-        fullHealthBar.GetComponentInChildren<HealthBarController>().SetPercentHealth(health / fullHelath);
+        fullHealthBar.GetComponentInChildren<HealthBarController>().SetPercentHealth(health / fullHealth);
         // The percent label truncates, e.g. 33.9% shows as 33.
-        int i = (int)((health / fullHelath) * 100);
+        int i = (int)((health / fullHealth) * 100);
         if(txtPercent != null)
             txtPercent.text = i.ToString();
     }
@@ -61,14 +61,14 @@ public class SangarController : MonoBehaviour {
     // Use this for initialization
     void Start () {
         // Taken after Awake has applied the boost, so 100% means the boosted health.
-        fullHelath = health;
+        fullHealth = health;
         fullHealthBar.transform.rotation = Quaternion.identity;
         stageController = FindObjectOfType<StageController>();
         displyNumber = textNumber.GetComponent<DisplyNumberController>();
         displyNumber.setScale(new Vector3(0.7F, 0.7F, 1.0f));
         repairSangar.SetActive(false);
         displyNumber.isactive(false);
-        currentSubHelath = 0;
+        currentSubHealth = 0;
     }
 
     void OnMouseDown()
@@ -79,13 +79,13 @@ public class SangarController : MonoBehaviour {
 	public void Update () {
         // The shown cost is refreshed only while the repair panel is open and the missing amount
         // has changed, or the shown cost is more than the budget.
-        if ((currentSubHelath != (fullHelath - health) || currentSubHelath > stageController.GetBuddget()) && repairSangar.active)
+        if ((currentSubHealth != (fullHealth - health) || currentSubHealth > stageController.GetBudget()) && repairSangar.active)
         {
             // Caps the cost at the budget, so a partial repair uses up at most what the player
             // has.
-            int x = (int)Mathf.Clamp((fullHelath - health), 0, stageController.GetBuddget());
+            int x = (int)Mathf.Clamp((fullHealth - health), 0, stageController.GetBudget());
             displyNumber.setNumber(x+"");
-            currentSubHelath = x;
+            currentSubHealth = x;
         }
 
         if (stageController.IsMouseAction())
@@ -98,8 +98,8 @@ public class SangarController : MonoBehaviour {
                 // Pressing the confirm sprite pays the shown cost and heals by the same amount.
                 if (okRender.bounds.Contains(p))
                 {
-                    stageController.SubtractBudget((int)currentSubHelath);
-                    health += currentSubHelath;
+                    stageController.SubtractBudget((int)currentSubHealth);
+                    health += currentSubHealth;
                     updateHealthBar();
                 }
                 else if (GetComponent<Renderer>().bounds.Contains(p))

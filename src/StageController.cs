@@ -30,9 +30,9 @@ public class StageController : MonoBehaviour
         winGameOver = FindObjectOfType<WinGameOver>();
         winGameOver.SetlvlNextNumber(lvlNextNumber);
         // The reward is saved once; WinGameOver lowers the saved value after each win.
-        if (!PlayerPrefs.HasKey("REWARD" + PlayerStats.DificultyStr + lvlNumber))
+        if (!PlayerPrefs.HasKey("REWARD" + PlayerStats.DifficultyStr + lvlNumber))
         {
-            PlayerPrefs.SetInt("REWARD" + PlayerStats.DificultyStr + lvlNumber, reward);
+            PlayerPrefs.SetInt("REWARD" + PlayerStats.DifficultyStr + lvlNumber, reward);
         }
     }
 
@@ -51,7 +51,7 @@ public class StageController : MonoBehaviour
         numberOfEnemy += n;
     }
 
-    public void SpwanedOneEnemy()
+    public void SpawnedOneEnemy()
     {
         numberOfSpawned++;
     }
@@ -154,7 +154,7 @@ public class StageController : MonoBehaviour
         return (int)(price - price * (read.GetExtra_REDUCE_COST(type) - 1) / 20f);
     }
 
-    public int GetBuddget()
+    public int GetBudget()
     {
         return budget;
     }

@@ -11,7 +11,7 @@ public class TankController : MonoBehaviour
     public float power;
     public float fireRate;
 
-    public float GetExtarPower()
+    public float GetExtraPower()
     {
         ReadExtraValues read = FindObjectOfType<ReadExtraValues>();
         // Each power level above 1 adds 10% of the base: at level 3, a power of 10 becomes 12.
@@ -35,7 +35,7 @@ public class TankController : MonoBehaviour
         GameObject target = GetComponent<GetTargets>().getTarget(transform.position);
         if (target != null)
         {
-            target.GetComponent<EnemyController>().Attack(GetExtarPower());
+            target.GetComponent<EnemyController>().Attack(GetExtraPower());
         }
         yield return new WaitForSeconds(GetExtraFireRate());
         StartCoroutine(Fire());

@@ -71,18 +71,18 @@ public class WinGameOver : MonoBehaviour
 
             string lvlNumber = stageController.GetLvlNumber();
             // The reward is read from a per-difficulty, per-level key; a missing key pays 0.
-            string rewardKey = "REWARD" + PlayerStats.DificultyStr + lvlNumber;
+            string rewardKey = "REWARD" + PlayerStats.DifficultyStr + lvlNumber;
             int rw = PlayerPrefs.GetInt(rewardKey);
             txtGoldCoin.text = "+" + rw.ToString();
             gold += rw;
             PlayerPrefs.SetInt("GOLD_COIN", gold);
             // Unlocks the next level by writing 0 to its lock key, which BaseLevelController reads
             // as unlocked. SetlvlNextNumber must have been called before this.
-            PlayerPrefs.SetInt("LEVEL_LOCK" + PlayerStats.DificultyStr + lvlNextNumber, 0);
+            PlayerPrefs.SetInt("LEVEL_LOCK" + PlayerStats.DifficultyStr + lvlNextNumber, 0);
 
-            if (!PlayerPrefs.HasKey("WIN" + PlayerStats.DificultyStr + lvlNumber))
+            if (!PlayerPrefs.HasKey("WIN" + PlayerStats.DifficultyStr + lvlNumber))
             {
-                PlayerPrefs.SetInt("WIN" + PlayerStats.DificultyStr + lvlNumber, 1);
+                PlayerPrefs.SetInt("WIN" + PlayerStats.DifficultyStr + lvlNumber, 1);
             }
 
             // Each win lowers the next reward by 5, but only while it is above 5, so it stops

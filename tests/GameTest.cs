@@ -21,8 +21,8 @@ public abstract class GameTest
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "playerprefs.txt"));
         Host.Reset();
         PlayerPrefs.DeleteAll();
-        PlayerStats.Dificulty = 0;
-        PlayerStats.DificultyStr = "";
+        PlayerStats.Difficulty = 0;
+        PlayerStats.DifficultyStr = "";
         Scenes.Register();
     }
 

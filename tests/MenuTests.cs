@@ -9,7 +9,7 @@ public class MenuTests : GameTest
         Play("MainMenu");
         Click(button);
         Host.Frame();
-        return SceneManager.GetActiveScene().name + PlayerStats.DificultyStr + PlayerStats.Dificulty;
+        return SceneManager.GetActiveScene().name + PlayerStats.DifficultyStr + PlayerStats.Difficulty;
     }
 
     [Fact]
@@ -51,7 +51,7 @@ public class MenuTests : GameTest
         PlayerPrefs.SetInt("LEVEL_LOCK3", 0);
         PlayerPrefs.SetInt("WIN_HARD2", 1);
         PlayerPrefs.SetInt("LEVEL_LOCK_HARD2", 0);
-        PlayerStats.DificultyStr = "_HARD";
+        PlayerStats.DifficultyStr = "_HARD";
         Host.AddScene("Level2", () => { });
         Play("Map");
         Run(0.6f);

@@ -37,7 +37,7 @@ public class PanelTests : GameTest
     [Fact]
     public void AWonStagePaysItsSavedRewardUnlocksTheNextLevelAndItsButtonsLoadScenes()
     {
-        PlayerStats.DificultyStr = "_HARD";
+        PlayerStats.DifficultyStr = "_HARD";
         PlayerPrefs.SetInt("REWARD_HARD1", 50);
         PlayerPrefs.SetInt("GOLD_COIN", 7);
         Play("Stage", Build);

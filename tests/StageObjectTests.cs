@@ -105,7 +105,7 @@ public class StageObjectTests : GameTest
         Tap(2, 2);
         Assert.Equal("35", Find<Text>("Cost").text);
         Tap(4, 2);
-        Assert.Equal(15, Find<StageController>().GetBuddget());
+        Assert.Equal(15, Find<StageController>().GetBudget());
         Assert.Equal(140, bunker.health);
         Assert.Equal("100", Find<Text>("Percent").text);
         bunker.Attack(70);
@@ -115,20 +115,20 @@ public class StageObjectTests : GameTest
         // The OK of a closed panel can't be pressed.
         Release(0, 0);
         Tap(4, 2);
-        Assert.Equal(15, Find<StageController>().GetBuddget());
+        Assert.Equal(15, Find<StageController>().GetBudget());
         Assert.Equal(70, bunker.health);
 
         // A cost shown in full is capped again when the other bunker's repair spends the budget.
         Tap(-3, -4);
-        Assert.Equal(165, Find<StageController>().GetBuddget());
+        Assert.Equal(165, Find<StageController>().GetBudget());
         Find<SangarController>("Bunker2").Attack(100);
         Tap(2, 2);
         Assert.Equal("70", Find<Text>("Cost").text);
         Tap(-1, 4);
         Tap(1, 4);
-        Assert.Equal(65, Find<StageController>().GetBuddget());
+        Assert.Equal(65, Find<StageController>().GetBudget());
         Tap(4, 2);
-        Assert.Equal(0, Find<StageController>().GetBuddget());
+        Assert.Equal(0, Find<StageController>().GetBudget());
         Assert.Equal(135, bunker.health);
 
         bunker.Attack(135);
@@ -146,7 +146,7 @@ public class StageObjectTests : GameTest
         Tap(-3, -4);
         Assert.False(Shown("Repair"));
         Assert.True(Shown("TANK2"));
-        Assert.Equal(50, Find<StageController>().GetBuddget());
+        Assert.Equal(50, Find<StageController>().GetBudget());
 
         Click("Resume");
         Tap(2, 2);
@@ -165,7 +165,7 @@ public class StageObjectTests : GameTest
         Tap(-3, -4);
         Assert.False(Shown("TANK2") || Shown("Circle"));
         Assert.Equal(new Vector3(-3, -3, 0), Find<Transform>("Camp(Clone)").position);
-        Assert.Equal(185, Find<StageController>().GetBuddget());
+        Assert.Equal(185, Find<StageController>().GetBudget());
     }
 
     [Fact]

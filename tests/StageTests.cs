@@ -197,6 +197,6 @@ public class StageTests : GameTest
         TankController tank = v.AddComponent<TankController>();
         tank.power = 10;
         tank.fireRate = 2;
-        Assert.Equal(new[] { 14, 1.6f, 0.8f, 2.8f }, new[] { tank.GetExtarPower(), tank.GetExtraFireRate(), mag.GetExtraFireRate(), mag.GetExtraStun() }.Select(x => (float)System.Math.Round(x, 3)));
+        Assert.Equal(new[] { 14, 1.6f, 0.8f, 2.8f }, new[] { tank.GetExtraPower(), tank.GetExtraFireRate(), mag.GetExtraFireRate(), mag.GetExtraStun() }.Select(x => (float)System.Math.Round(x, 3)));
     }
 }
