@@ -25,7 +25,7 @@ public class EnemyTankSpawner : MonoBehaviour {
 
     private int i_current;
 
-    private int num;
+    private int enemyCount;
 
     private StageController stageController;
 
@@ -36,9 +36,9 @@ public class EnemyTankSpawner : MonoBehaviour {
         // The schedule is pairs: a digit giving the wait in seconds, then a letter picking the
         // enemy type; 'n' is a pause that spawns nothing.
         flow = stageController.GetFlowEnemy(myNumber);
-        num = GetCountEnemy(flow);
+        enemyCount = GetCountEnemy(flow);
         // The total is reported before any spawning so the stage knows how many enemies to expect.
-        stageController.setNumberOfEnemy(num);
+        stageController.setNumberOfEnemy(enemyCount);
         StartCoroutine(spawn());
 	}
     /// <summary>
@@ -60,51 +60,51 @@ public class EnemyTankSpawner : MonoBehaviour {
         // steps of 2.
         yield return new WaitForSeconds(parseWait(flow[i_current]));
 
-        GameObject c;
+        GameObject enemy;
         // Reading i_current + 1 throws if the schedule has an odd length and its last digit has no
         // letter after it.
         switch (flow[i_current + 1])
         {
             case 't':
-                c = Instantiate(enemyTankPrefab, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(enemyTankPrefab, transform.position, Quaternion.identity) as GameObject;
                 break;
             case 'h':
-                c = Instantiate(enemyHelicpoter1Prefab, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(enemyHelicpoter1Prefab, transform.position, Quaternion.identity) as GameObject;
                 break;
             case 'T':
-                c = Instantiate(enemyTank2Prefab, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(enemyTank2Prefab, transform.position, Quaternion.identity) as GameObject;
                 break;
             case 'a':
-                c = Instantiate(enemyAirCraft1, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(enemyAirCraft1, transform.position, Quaternion.identity) as GameObject;
                 break;
             case 's':
-                c = Instantiate(enemySoldier, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(enemySoldier, transform.position, Quaternion.identity) as GameObject;
                 break;
             case 'H':
-                c = Instantiate(hugeEnemyTankPrefab, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(hugeEnemyTankPrefab, transform.position, Quaternion.identity) as GameObject;
                 break;
             case 'w':
-                c = Instantiate(wHugTankPrefab, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(wHugTankPrefab, transform.position, Quaternion.identity) as GameObject;
                 break;
             case 'W':
-                c = Instantiate(wWHugTankPrefab, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(wWHugTankPrefab, transform.position, Quaternion.identity) as GameObject;
                 break;
             case 'f':
-                c = Instantiate(fighter, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(fighter, transform.position, Quaternion.identity) as GameObject;
                 break;
             case 'n':
-                c = null;
+                enemy = null;
                 break;
             default:
-                c = null;
+                enemy = null;
                 Debug.Log("Error Parsing");
                 break;
         }
-        if (c != null)
+        if (enemy != null)
         {
             // The tag is what RoadController checks before it hands the enemy its next waypoint.
-            c.GetComponent<EnemyController>().SetStartPoint(startPoint);
-            c.gameObject.tag = tagName;
+            enemy.GetComponent<EnemyController>().SetStartPoint(startPoint);
+            enemy.gameObject.tag = tagName;
 
             // Only real spawns are counted, so 'n' and unknown letters never change the stage's
             // tally.

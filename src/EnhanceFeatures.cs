@@ -301,16 +301,16 @@ public class EnhanceFeatures : MonoBehaviour
     /// </summary>
     string GetRoundValue(float val)
     {
-        string x = "";
+        string decimals = "";
         string res = "";
         for (int i = 0; i < roundCount; i++)
         {
-            x += "#";
+            decimals += "#";
         }
 
         if (roundCount > 0)
         {
-            res = val.ToString($"#.{x}");
+            res = val.ToString($"#.{decimals}");
         }
         else
         {

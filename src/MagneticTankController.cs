@@ -63,7 +63,7 @@ public class MagneticTankController : MonoBehaviour {
     }
     // Use this for initialization
     void Start () {
-        StartCoroutine(Fire2());
+        StartCoroutine(Fire());
         
     }
     void OnMouseDown()
@@ -77,7 +77,7 @@ public class MagneticTankController : MonoBehaviour {
     /// Fires every fireRate seconds for as long as the object exists. With no target, the gun turns
     /// back to its default angle.
     /// </summary>
-    IEnumerator Fire2()
+    IEnumerator Fire()
     {
 
         GameObject target = gameObject.GetComponent<GetTargets>().getTarget(transform.position);
@@ -105,6 +105,6 @@ public class MagneticTankController : MonoBehaviour {
         // Starts the next shot even without a target, so aiming checks keep running on the same
         // interval.
         yield return new WaitForSeconds(fireRate);
-        StartCoroutine(Fire2());
+        StartCoroutine(Fire());
     }
 }

@@ -16,8 +16,8 @@ public class MagneticWaveController : MonoBehaviour {
 
     public void setRotationAndScale(Vector3 point, float distance)
     {
-        Vector3 newRot = point - transform.position;
-        Quaternion myRot = Quaternion.LookRotation(Vector3.forward, newRot);
+        Vector3 direction = point - transform.position;
+        Quaternion myRot = Quaternion.LookRotation(Vector3.forward, direction);
         transform.rotation = myRot;
         setSize(distance);
     }

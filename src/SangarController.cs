@@ -36,9 +36,9 @@ public class SangarController : MonoBehaviour {
     {
         fullHealthBar.GetComponentInChildren<HealthBarController>().SetPercentHealth(health / fullHealth);
         // The percent label truncates, e.g. 33.9% shows as 33.
-        int i = (int)((health / fullHealth) * 100);
+        int percent = (int)((health / fullHealth) * 100);
         if(txtPercent != null)
-            txtPercent.text = i.ToString();
+            txtPercent.text = percent.ToString();
     }
 
     private void SetExtras()
@@ -83,9 +83,9 @@ public class SangarController : MonoBehaviour {
         {
             // Caps the cost at the budget, so a partial repair uses up at most what the player
             // has.
-            int x = (int)Mathf.Clamp((fullHealth - health), 0, stageController.GetBudget());
-            displyNumber.setNumber(x+"");
-            currentSubHealth = x;
+            int cost = (int)Mathf.Clamp((fullHealth - health), 0, stageController.GetBudget());
+            displyNumber.setNumber(cost+"");
+            currentSubHealth = cost;
         }
 
         if (stageController.IsMouseAction())

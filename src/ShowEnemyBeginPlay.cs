@@ -46,7 +46,7 @@ public class ShowEnemyBeginPlay : MonoBehaviour
         setAlpha(soldier, "s");
         setAlpha(helicopter, "h");
         setAlpha(tank, "t");
-        setAlpha2(bigTank);
+        setAlphaBigTank(bigTank);
         setAlpha(aircraft, "a");
         setAlpha(whugTank, "w");
         setAlpha(fighter, "f");
@@ -67,7 +67,7 @@ public class ShowEnemyBeginPlay : MonoBehaviour
     /// <summary>
     /// The big tank icon stays bright if either "T" or "H" appears in the waves.
     /// </summary>
-    void setAlpha2(Image img)
+    void setAlphaBigTank(Image img)
     {
         if (!flowEnemy.Contains("T") && !flowEnemy.Contains("H"))
         {

@@ -43,7 +43,7 @@ public class TextEffect : MonoBehaviour
 
     void GoShowText()
     {
-        StartCoroutine(TypeText2());
+        StartCoroutine(TypeTextFromEnd());
     }
 
     IEnumerator TypeText()
@@ -66,7 +66,7 @@ public class TextEffect : MonoBehaviour
     /// Types from the last character to the first, prepending each one. This suits right-to-left
     /// text: the visible string grows from its end.
     /// </summary>
-    IEnumerator TypeText2()
+    IEnumerator TypeTextFromEnd()
     {
         for (int i = message.Length-1; i >=0; i--)
         {
