@@ -31,13 +31,13 @@ public class BaseLevelController : MonoBehaviour
         // A level with no lock key takes the scene's isLock and saves it; WinGameOver writing 0
         // unlocks it.
         int v = isLock ? 1 : 0;
-        if (!PlayerPrefs.HasKey("LEVEL_LOCK" + PlayerStats.DifficultyStr + level.ToString()))
+        if (!PlayerPrefs.HasKey("LEVEL_LOCK" + PlayerStats.DifficultyStr + level))
         {
-            PlayerPrefs.SetInt("LEVEL_LOCK" + PlayerStats.DifficultyStr + level.ToString(), v);
+            PlayerPrefs.SetInt("LEVEL_LOCK" + PlayerStats.DifficultyStr + level, v);
         }
         else
         {
-            v = PlayerPrefs.GetInt("LEVEL_LOCK" + PlayerStats.DifficultyStr + level.ToString());
+            v = PlayerPrefs.GetInt("LEVEL_LOCK" + PlayerStats.DifficultyStr + level);
         }
 
         isLock = v == 1;

@@ -66,31 +66,31 @@ public class EnemyTankSpawner : MonoBehaviour {
         switch (flow[i_current + 1])
         {
             case 't':
-                enemy = Instantiate(enemyTankPrefab, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(enemyTankPrefab, transform.position, Quaternion.identity);
                 break;
             case 'h':
-                enemy = Instantiate(enemyHelicpoter1Prefab, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(enemyHelicpoter1Prefab, transform.position, Quaternion.identity);
                 break;
             case 'T':
-                enemy = Instantiate(enemyTank2Prefab, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(enemyTank2Prefab, transform.position, Quaternion.identity);
                 break;
             case 'a':
-                enemy = Instantiate(enemyAirCraft1, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(enemyAirCraft1, transform.position, Quaternion.identity);
                 break;
             case 's':
-                enemy = Instantiate(enemySoldier, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(enemySoldier, transform.position, Quaternion.identity);
                 break;
             case 'H':
-                enemy = Instantiate(hugeEnemyTankPrefab, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(hugeEnemyTankPrefab, transform.position, Quaternion.identity);
                 break;
             case 'w':
-                enemy = Instantiate(wHugTankPrefab, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(wHugTankPrefab, transform.position, Quaternion.identity);
                 break;
             case 'W':
-                enemy = Instantiate(wWHugTankPrefab, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(wWHugTankPrefab, transform.position, Quaternion.identity);
                 break;
             case 'f':
-                enemy = Instantiate(fighter, transform.position, Quaternion.identity) as GameObject;
+                enemy = Instantiate(fighter, transform.position, Quaternion.identity);
                 break;
             case 'n':
                 enemy = null;
@@ -104,7 +104,7 @@ public class EnemyTankSpawner : MonoBehaviour {
         {
             // The tag is what RoadController checks before it hands the enemy its next waypoint.
             enemy.GetComponent<EnemyController>().SetStartPoint(startPoint);
-            enemy.gameObject.tag = tagName;
+            enemy.tag = tagName;
 
             // Only real spawns are counted, so 'n' and unknown letters never change the stage's
             // tally.

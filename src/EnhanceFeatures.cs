@@ -35,7 +35,7 @@ public class EnhanceFeatures : MonoBehaviour
 
     public int GetValue()
     {
-        return value; ;
+        return value;
     }
 
     /// <summary>
@@ -168,7 +168,7 @@ public class EnhanceFeatures : MonoBehaviour
                         // Fire rate is shown as 6 / rate * 10, so a rate of 2 is displayed as 30;
                         // a rate of zero would give infinity.
                         txtFeatureValue.text =
-                            GetRoundValue((6 / vehicle1.GetComponent<TankController>().GetExtraFireRate()) * 10); ;
+                            GetRoundValue((6 / vehicle1.GetComponent<TankController>().GetExtraFireRate()) * 10);
                         break;
                     }
                 // STUN has no text for SANGAR, and HELATH has none for other vehicles; the label
@@ -241,7 +241,7 @@ public class EnhanceFeatures : MonoBehaviour
                                     txtFeatureValue.text =
                                         GetRoundValue((6 / vehicle1.GetComponent<LeaserController>().GetExtraFireRate()) * 10) + " , " +
                                         GetRoundValue((6 / vehicle2.GetComponent<LeaserController>().GetExtraFireRate()) * 10) + " , " +
-                                        GetRoundValue((6 / vehicle3.GetComponent<LeaserController>().GetExtraFireRate()) * 10); ;
+                                        GetRoundValue((6 / vehicle3.GetComponent<LeaserController>().GetExtraFireRate()) * 10);
                                     break;
                                 }
                             case VehicleType.MAG1:
@@ -249,7 +249,7 @@ public class EnhanceFeatures : MonoBehaviour
                                     txtFeatureValue.text =
                                         GetRoundValue((6 / vehicle1.GetComponent<MagneticTankController>().GetExtraFireRate()) * 10) + " , " +
                                         GetRoundValue((6 / vehicle2.GetComponent<MagneticTankController>().GetExtraFireRate()) * 10) + " , " +
-                                        GetRoundValue((6 / vehicle3.GetComponent<MagneticTankController>().GetExtraFireRate()) * 10); ;
+                                        GetRoundValue((6 / vehicle3.GetComponent<MagneticTankController>().GetExtraFireRate()) * 10);
                                     break;
                                 }
 
@@ -258,7 +258,7 @@ public class EnhanceFeatures : MonoBehaviour
                                     txtFeatureValue.text =
                                         GetRoundValue(6 / vehicle1.GetComponent<TankController>().GetExtraFireRate() * 10) + " , " +
                                         GetRoundValue((6 / vehicle2.GetComponent<TankController>().GetExtraFireRate()) * 10) + " , " +
-                                        GetRoundValue((6 / vehicle3.GetComponent<TankController>().GetExtraFireRate()) * 10); ;
+                                        GetRoundValue((6 / vehicle3.GetComponent<TankController>().GetExtraFireRate()) * 10);
                                     break;
                                 }
                         }

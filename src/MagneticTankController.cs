@@ -22,7 +22,7 @@ public class MagneticTankController : MonoBehaviour {
 
     public void setPoint(Vector3 vector)
     {
-        this.vector = vector*1;
+        this.vector = vector;
     }
 
     /// <summary>

@@ -17,8 +17,7 @@ public class MagneticWaveController : MonoBehaviour {
     public void setRotationAndScale(Vector3 point, float distance)
     {
         Vector3 direction = point - transform.position;
-        Quaternion myRot = Quaternion.LookRotation(Vector3.forward, direction);
-        transform.rotation = myRot;
+        transform.rotation = Quaternion.LookRotation(Vector3.forward, direction);
         setSize(distance);
     }
 
@@ -47,8 +46,7 @@ public class MagneticWaveController : MonoBehaviour {
     {
         // Only y is scaled, along the aim direction: a distance of 4.8 gives scale y = 2.
         float distanceScale = distance / baseSize;
-        Vector3 scale = new Vector3(1.0f, distanceScale, 1.0f);
-        transform.localScale = scale;
+        transform.localScale = new Vector3(1.0f, distanceScale, 1.0f);
 
     }
 

@@ -24,7 +24,7 @@ public class RoadController : MonoBehaviour {
     }
     void OnTriggerEnter2D(Collider2D collider)
     {
-        if ((collider.gameObject).tag == tagName && gameObject.tag != "EndPoint")
+        if (collider.gameObject.tag == tagName && gameObject.tag != "EndPoint")
         {
             // A fixed nextPoint wins over the list. With neither set, nextPoint.transform throws.
             if ((nextPoint != null) || (arraynextPoint.Length == 0))

@@ -41,7 +41,7 @@ public class SpawnEnemyOnDestroy : MonoBehaviour {
                     newEnemy.GetComponent<EnemyController>().NextPoint(enemyController.GetNextPoint());
                     // The tag is copied so waypoints and the end point treat the child like its
                     // parent.
-                    newEnemy.gameObject.tag = gameObject.tag;
+                    newEnemy.tag = gameObject.tag;
                 }
                 else
                     Destroy(newEnemy);

@@ -49,7 +49,7 @@ public class TextEffect : MonoBehaviour
     IEnumerator TypeText()
     {
         message = Reverse(message);
-        string[] words = message.Split('\n');;
+        string[] words = message.Split('\n');
         for (int j = words.Length-1; j >= 0;j--)
         {
 
