@@ -15,7 +15,7 @@ public class CirclesWeapon : MonoBehaviour
 
     public GameObject priceTextprefabs;
 
-    GameObject obj ;
+    GameObject priceLabel;
     StageController stageController;
     DisplyNumberController displyNumber;
 
@@ -30,11 +30,11 @@ public class CirclesWeapon : MonoBehaviour
     {
 
         // The price label is placed just above frameTank, at half its rendered height plus 0.1.
-        obj = Instantiate(priceTextprefabs,
+        priceLabel = Instantiate(priceTextprefabs,
                frameTank.transform.position + new Vector3(-0.2f, frameTank.GetComponent<Renderer>().bounds.size.y / 2 + 0.1f, 0),
             Quaternion.identity);
 
-        displyNumber = obj.GetComponent<DisplyNumberController>();
+        displyNumber = priceLabel.GetComponent<DisplyNumberController>();
         displyNumber.setNumber(stageController.getprice(vehicleType).ToString());
         displyNumber.setScale(new Vector3(0.6f, 0.6f, 1f));
 

@@ -61,11 +61,11 @@ public class EnemyController : MonoBehaviour
         if (health <= 0 && !dead)
         {
             dead = true;
-            SpawnEnemyOnDestroy s = GetComponent<SpawnEnemyOnDestroy>();
-            if (s != null)
+            SpawnEnemyOnDestroy spawner = GetComponent<SpawnEnemyOnDestroy>();
+            if (spawner != null)
             {
                 // The children are added to the stage's total before this death is counted.
-                s.spawnChildEnemy();
+                spawner.spawnChildEnemy();
             }
             GameObject explosion = Instantiate(explosionPrefab, transform.position, Quaternion.identity);
             explosion.GetComponent<ExplosionController>().SetScale(power);

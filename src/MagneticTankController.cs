@@ -13,16 +13,16 @@ public class MagneticTankController : MonoBehaviour {
     public AudioClip audioClip;
     private Vector3 bulletDirection;
     private Vector3 bulletRotation;
-    private Vector3 vector;
+    private Vector3 point;
     private float lastShot;
     [SerializeField] private AudioSource audioSource;
     private GameObject[] nearObjects;
     private EnemyController enemy;
     private StageController stageController;
 
-    public void setPoint(Vector3 vector)
+    public void setPoint(Vector3 point)
     {
-        this.vector = vector;
+        this.point = point;
     }
 
     /// <summary>

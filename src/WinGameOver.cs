@@ -72,9 +72,9 @@ public class WinGameOver : MonoBehaviour
             string lvlNumber = stageController.GetLvlNumber();
             // The reward is read from a per-difficulty, per-level key; a missing key pays 0.
             string rewardKey = "REWARD" + PlayerStats.DifficultyStr + lvlNumber;
-            int rw = PlayerPrefs.GetInt(rewardKey);
-            txtGoldCoin.text = "+" + rw.ToString();
-            gold += rw;
+            int reward = PlayerPrefs.GetInt(rewardKey);
+            txtGoldCoin.text = "+" + reward.ToString();
+            gold += reward;
             PlayerPrefs.SetInt("GOLD_COIN", gold);
             // Unlocks the next level by writing 0 to its lock key, which BaseLevelController reads
             // as unlocked. SetlvlNextNumber must have been called before this.
@@ -87,10 +87,10 @@ public class WinGameOver : MonoBehaviour
 
             // Each win lowers the next reward by 5, but only while it is above 5, so it stops
             // decreasing once it reaches 5.
-            if (rw > 5)
+            if (reward > 5)
             {
-                rw -= 5;
-                PlayerPrefs.SetInt(rewardKey, rw);
+                reward -= 5;
+                PlayerPrefs.SetInt(rewardKey, reward);
             }
 
             stageController.SetMouseAction(false);
